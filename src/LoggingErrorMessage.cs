@@ -20,7 +20,7 @@ namespace LoggingErrorMessage
                 // The yyyyMMdd suffix gives one file per local calendar day, so entries from
                 // different days never share a file.
                 errorFileName = errorFileName + "_" + string.Format("{0:yyyyMMdd}", DateTime.Now);
-                path = path + "\\" + errorFileName + ".txt";
+                path = path + Path.DirectorySeparatorChar + errorFileName + ".txt";
                 // Append creates the file when it is missing and otherwise adds each entry after
                 // the existing ones.
                 FileStream FS = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.Write);
