@@ -37,6 +37,7 @@ namespace LoggingErrorMessage
                 }
                 catch
                 {
+                    WR.Close();
                     return false;
                 }
                 return true;

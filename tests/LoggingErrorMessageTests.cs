@@ -35,5 +35,17 @@ namespace LoggingErrorMessage.Tests
             Assert.False(LoggingErrorMessage.WriteErrorLog(file, "errors", "Module", "message"));
             File.Delete(file);
         }
+
+        [Fact]
+        public void WriteErrorLog_ReleasesTheFileWhenAWriteFails()
+        {
+            string folder = Directory.CreateTempSubdirectory().FullName;
+            string file = Path.Combine(folder, "errors_" + DateTime.Now.ToString("yyyyMMdd") + ".txt");
+            File.CreateSymbolicLink(file, "/dev/full");
+
+            Assert.False(LoggingErrorMessage.WriteErrorLog(folder, "errors", "Module", new string('x', 10000)));
+            new FileStream(file, FileMode.Open, FileAccess.Write, FileShare.None).Dispose();
+            Directory.Delete(folder, true);
+        }
     }
 }
