@@ -33,7 +33,6 @@ namespace LoggingErrorMessage
                     WR.WriteLine("");
                     WR.WriteLine("--------------------------------------------------------------------------------");
                     WR.Close();
-                    WR.Close();
                 }
                 catch
                 {
